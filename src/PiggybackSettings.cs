@@ -1,5 +1,5 @@
-using TalviRen;
-using TalviRen.Config;
+using PWLib;
+using PWLib.Config;
 
 namespace PiggybackControl
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 
-using TalviRen.SDK;
+using PWLib.SDK;
 
 namespace PiggybackControl
 {

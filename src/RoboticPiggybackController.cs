@@ -3,11 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using TalviRen.Hardware.Elmo;
-using TalviRen.Scripting;
+using PWLib.Hardware.Elmo;
+using PWLib.Scripting;
 
 using NLog;
-using TalviRen.Maths;
+using PWLib.Maths;
 
 namespace PiggybackControl
 {
