@@ -107,9 +107,9 @@ namespace PiggybackControl
         /// <param name="fileString"></param>
         public void FromFileString(string fileString)
         {
-            // Existing points are discarded first, so a parse failure part way through leaves only
-            // the lines read so far, and the fit is not updated.
-            Points.Clear();
+            // Lines are parsed into a new list, so a parse failure part way through leaves the
+            // existing points and their fit unchanged.
+            var points = new List<PiggybackCalibrationPoint>();
 
             var sr = new StringReader(fileString);
             while (true)
@@ -139,7 +139,7 @@ namespace PiggybackControl
                 // and its kind is not marked as UTC.
                 var ts = DateTime.Parse(tks[2]);
 
-                Points.Add(new PiggybackCalibrationPoint()
+                points.Add(new PiggybackCalibrationPoint()
                 {
                     TelescopeAltitudeDegs = altDegs,
                     PiggybackPositionCounts = posCounts,
@@ -147,6 +147,7 @@ namespace PiggybackControl
                 });
             }
 
+            Points = points;
             UpdateFit();
         }
 

@@ -219,7 +219,7 @@ namespace PiggybackControl
             }
             catch (Exception ex)
             {
-                _homeStatus = "FAILED: " + ex.Message;
+                _piggyback.HomeStatus = "FAILED: " + ex.Message;
             }
 
             // If tracking mode, we need to goto the tracking position each time we read status

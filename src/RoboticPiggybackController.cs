@@ -345,7 +345,7 @@ namespace PiggybackControl
 
         #endregion
         #region Plate Angle Calculation
-        public static void EFDistToPlateAngle(double efDistInches)
+        public static double EFDistToPlateAngle(double efDistInches)
         {
             // EAFD center location directly beneath the AO mirror
             double oldEAptCenter_x_ = 1.5;
@@ -383,6 +383,7 @@ namespace PiggybackControl
             /
             (2.0 * thetaMin1AxisToEAptCenter * efDist)
             );
+            return thetaMin1ToEAptAxis12;
         }
         #endregion
     }
