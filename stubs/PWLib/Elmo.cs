@@ -1,5 +1,6 @@
 // Replaces the maker's PWLib library, which cannot be had: only the members PiggybackControl calls.
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -90,7 +91,7 @@ namespace PWLib.Hardware.Elmo
             }
             catch (SocketException ex)
             {
-                throw new TimeoutException($"No reply from the drive to {command}: {ex.Message}", ex);
+                throw new IOException($"No reply from the drive to {command}: {ex.Message}", ex);
             }
             _log?.Trace($"{command} -> {reply}");
 
