@@ -26,6 +26,7 @@ namespace PiggybackControl
         int _piggybackPosCounts = 0;
         double _trackPosCounts = 0;
         string _homeStatus = "";
+        string _statusError = null;
         bool _canRpmTrackAltitude = false;
         bool _isMotorEnabled = false;
         YieldScript _findHomeScript;
@@ -239,6 +240,7 @@ namespace PiggybackControl
             // Cleared on every poll so a stale true never survives a failed or disconnected read.
             // The early return below leaves it false.
             _canRpmTrackAltitude = false;
+            _statusError = null;
 
             Pwi4ThreadStatus status = _pwi4Thread.GetLatestStatus();
 
@@ -322,7 +324,7 @@ namespace PiggybackControl
                 _canRpmTrackAltitude = false;
                 _piggybackPosCounts = 0;
                 _teleAltDegs = 0;
-                textBoxStatus.Text = exc.Message;
+                _statusError = exc.Message;
             }
         }
 
@@ -345,7 +347,7 @@ namespace PiggybackControl
             f("Tracking target (counts)", _trackPosCounts.ToString("0"));
             f("Dist from target (counts)", error.ToString("0"));
             f("Homing status", _homeStatus);
-            textBoxStatus.Text = sb.ToString();
+            textBoxStatus.Text = _statusError ?? sb.ToString();
 
             void f(string name, object value)
             {
