@@ -62,8 +62,7 @@ namespace PiggybackControl
             // box and the constructor carries on.
             if (_settings.AutoLoadFile.Value != null && _settings.AutoLoadFile.Value.Trim().Length > 0)
             {
-                var filePath = _settings.AutoLoadFile.Value;
-                OpenCalibrationFile(filePath);
+                OpenCalibrationFile(_settings.AutoLoadFile.Value);
             }
 
             EnableDisableControls();

@@ -85,9 +85,7 @@ namespace PiggybackControl
 
         public ElmoStatusRegister GetElmoStatus()
         {
-            int statusValue = _elmo.GetInt("SR");
-            var sr = new ElmoStatusRegister(statusValue);
-            return sr;
+            return new ElmoStatusRegister(_elmo.GetInt("SR"));
         }
 
         public int GetPositionCounts()
@@ -364,7 +362,6 @@ namespace PiggybackControl
 
 
 
-            double efDist = efDistInches;
             // Distance between EAFD center hole and elevation/azimuth center-of-rotation
             double thetaMin1AxisToEAptAxis12 = MathUtil.Hypot(EAptAxis12_x_, EAptAxis12_y_);
             double thetaMin1AxisToOldEAptCenter = thetaMin1AxisToEAptAxis12;
@@ -378,10 +375,10 @@ namespace PiggybackControl
             // Elevation angle subtended between elevation axis and EAFD axis
             double thetaMin1ToEAptAxis12 = Math.Acos(
             (thetaMin1AxisToEAptCenter * thetaMin1AxisToEAptCenter +
-            efDist * efDist -
+            efDistInches * efDistInches -
             thetaMin1AxisToOldEAptCenter * thetaMin1AxisToOldEAptCenter)
             /
-            (2.0 * thetaMin1AxisToEAptCenter * efDist)
+            (2.0 * thetaMin1AxisToEAptCenter * efDistInches)
             );
             return thetaMin1ToEAptAxis12;
         }
