@@ -341,14 +341,14 @@ namespace PiggybackControl
             // Positive means the motor is past the tracking target in increasing counts.
             double error = _piggybackPosCounts - _trackPosCounts;
 
-            f("Tele altitude (degs)", _teleAltDegs.ToString("0.00000"));
-            f("Piggyback pos (counts)", _piggybackPosCounts);
-            f("Tracking target (counts)", _trackPosCounts.ToString("0"));
-            f("Dist from target (counts)", error.ToString("0"));
-            f("Homing status", _homeStatus);
+            AddStatusLine("Tele altitude (degs)", _teleAltDegs.ToString("0.00000"));
+            AddStatusLine("Piggyback pos (counts)", _piggybackPosCounts);
+            AddStatusLine("Tracking target (counts)", _trackPosCounts.ToString("0"));
+            AddStatusLine("Dist from target (counts)", error.ToString("0"));
+            AddStatusLine("Homing status", _homeStatus);
             textBoxStatus.Text = _statusError ?? sb.ToString();
 
-            void f(string name, object value)
+            void AddStatusLine(string name, object value)
             {
                 sb.AppendLine($"{name}: {value}");
             }
