@@ -64,7 +64,7 @@ namespace PiggybackControl
                 // Clamp to the observed position range widened by five times its span on each
                 // side, so extrapolating far outside the calibrated altitudes cannot run away.
                 // With points at 1000 and 1200 counts, dPosCounts is 200 and results stay within
-                // -0 to 2200.
+                // 0 to 2200.
                 result = Math.Min(result, maxPosCounts + 5 * dPosCounts);
 
                 return result;

@@ -21,7 +21,8 @@ namespace PiggybackControl
         /// Jog uses these only as far targets: a jog runs until stopped or until it reaches
         /// ±2,000,000 counts.
         /// </summary>
-        public int MinPositionCounts { get; set; } = -2000 * 1000; public int MaxPositionCounts { get; set; } = +2000 * 1000;
+        public int MinPositionCounts { get; set; } = -2000 * 1000;
+        public int MaxPositionCounts { get; set; } = +2000 * 1000;
 
         Logger _log = LogManager.GetCurrentClassLogger();
 
